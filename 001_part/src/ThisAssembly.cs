@@ -14,6 +14,9 @@ using System.Runtime.CompilerServices;
 [assembly: AssemblyCulture("")]
 [assembly: NeutralResourcesLanguage("ru-RU", UltimateResourceFallbackLocation.MainAssembly)]
 [assembly: AssemblyDescription("OneScript Debug Protocol")]
+[assembly: AssemblyVersion(ThisAssembly.AssemblyVersion)]
+[assembly: AssemblyFileVersion(ThisAssembly.AssemblyFileVersion)]
+[assembly: AssemblyInformationalVersion(ThisAssembly.AssemblyInformationalVersion)]
 
 internal sealed class ThisAssembly
 {
