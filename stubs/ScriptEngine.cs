@@ -1,6 +1,9 @@
 // Plain stand-in for the script engine's types that the context classes use; the engine itself is not rebuilt here.
 using System;
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using OneScript.Contexts;
 using ScriptEngine.Machine;
 
 namespace OneScript.Contexts
@@ -40,6 +43,13 @@ namespace ScriptEngine.Machine.Contexts
 {
     public abstract class AutoContext<T> where T : AutoContext<T>
     {
+        // Sets a property by the name or alias of its [ContextProperty], ignoring case; an unknown name throws.
+        public void SetPropertyValue(string name, IValue value)
+        {
+            typeof(T).GetProperties().First(p => p.GetCustomAttribute<ContextPropertyAttribute>() is { } a
+                && (string.Equals(a.Name, name, StringComparison.OrdinalIgnoreCase) || string.Equals(a.Alias, name, StringComparison.OrdinalIgnoreCase)))
+                .SetValue(this, value);
+        }
     }
 }
 
