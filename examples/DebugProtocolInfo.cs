@@ -1,4 +1,4 @@
-#:project ../001_part/OneScript.DebugProtocol.csproj
+#:project ../OneScript.DebugProtocol/OneScript.DebugProtocol.csproj
 using System.Reflection;
 using System.Resources;
 
