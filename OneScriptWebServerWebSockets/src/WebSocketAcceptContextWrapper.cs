@@ -114,7 +114,7 @@ namespace OneScript.Web.Server.WebSockets
         {
             get
             {
-                return BslNumericValue.Create((decimal)_context.ServerMaxWindowBits);
+                return BslNumericValue.Create(_context.ServerMaxWindowBits);
             }
             set
             {
